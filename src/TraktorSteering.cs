@@ -955,10 +955,8 @@ public class TraktorSteering : MonoBehaviour
 						}
 						
 						if (hitClic.transform.name == "SA_Animal_Pig") {
-							// The value lies in [0, 2]. Only the first test that passes can play a
-							// clip, because it makes that clip playing and every later test then
-							// fails. Values of 1 and up therefore always give Pig2.
-							RandomPigSound = Random.Range(0f, 2f);
+							// The value lies in [0, 4], one range a clip, as with the cows.
+							RandomPigSound = Random.Range(0f, 4f);
 							if (RandomPigSound <= 1 && Pig1.isPlaying == false 
 							    && Pig2.isPlaying == false && Pig3.isPlaying == false 
 							    && Pig4.isPlaying == false) {
@@ -969,12 +967,12 @@ public class TraktorSteering : MonoBehaviour
 							    && Pig3.isPlaying == false && Pig4.isPlaying == false) {
 								Pig2.Play();
 							}
-							if (RandomPigSound >= 1 && RandomPigSound <= 2 
+							if (RandomPigSound >= 2 && RandomPigSound <= 3 
 							    && Pig1.isPlaying == false && Pig2.isPlaying == false 
 							    && Pig3.isPlaying == false && Pig4.isPlaying == false) {
 								Pig3.Play();
 							}
-							if (RandomPigSound >= 1 && RandomPigSound <= 2 
+							if (RandomPigSound >= 3 && RandomPigSound <= 4 
 							    && Pig1.isPlaying == false && Pig2.isPlaying == false 
 							    && Pig3.isPlaying == false && Pig4.isPlaying == false) {
 								Pig4.Play();
@@ -984,9 +982,8 @@ public class TraktorSteering : MonoBehaviour
 						if (hitClic.transform.name == "SA_Animals_Duck_White" || 
 						    hitClic.transform.name == "SA_Animals_Duck_Green" || 
 						    hitClic.transform.name == "SA_Animals_Duck_Brown") {
-							// As with the pigs, the first matching test wins. Values below 1 give
-							// Duck1 and the rest give Duck2.
-							RandomDuckSound = Random.Range(0f, 2f);
+							// As with the pigs, one range a clip.
+							RandomDuckSound = Random.Range(0f, 4f);
 							if (RandomDuckSound <= 1 && Duck1.isPlaying == false 
 							    && Duck2.isPlaying == false && Duck3.isPlaying == false 
 							    && Duck4.isPlaying == false) {
@@ -997,12 +994,12 @@ public class TraktorSteering : MonoBehaviour
 							    && Duck3.isPlaying == false && Duck4.isPlaying == false) {
 								Duck2.Play();
 							}
-							if (RandomDuckSound >= 1 && RandomDuckSound <= 2 
+							if (RandomDuckSound >= 2 && RandomDuckSound <= 3 
 							    && Duck1.isPlaying == false && Duck2.isPlaying == false 
 							    && Duck3.isPlaying == false && Duck4.isPlaying == false) {
 								Duck3.Play();
 							}
-							if (RandomDuckSound >= 1 && RandomDuckSound <= 2 
+							if (RandomDuckSound >= 3 && RandomDuckSound <= 4 
 							    && Duck1.isPlaying == false && Duck2.isPlaying == false 
 							    && Duck3.isPlaying == false && Duck4.isPlaying == false) {
 								Duck4.Play();
@@ -1011,9 +1008,8 @@ public class TraktorSteering : MonoBehaviour
 						
 						if (hitClic.transform.name == "SA_Animals_Sheep_White" || 
 						    hitClic.transform.name == "SA_Animals_Sheep_Black") {
-							// As with the pigs, values below 1 give Sheep1 and the rest give
-							// Sheep2.
-							RandomSheepSound = Random.Range(0f, 2f);
+							// As with the pigs, one range a clip.
+							RandomSheepSound = Random.Range(0f, 4f);
 							if (RandomSheepSound <= 1 && Sheep1.isPlaying == false 
 							    && Sheep2.isPlaying == false && Sheep3.isPlaying == false 
 							    && Sheep4.isPlaying == false) {
@@ -1024,12 +1020,12 @@ public class TraktorSteering : MonoBehaviour
 							    && Sheep3.isPlaying == false && Sheep4.isPlaying == false) {
 								Sheep2.Play();
 							}
-							if (RandomSheepSound >= 1 && RandomSheepSound <= 2 
+							if (RandomSheepSound >= 2 && RandomSheepSound <= 3 
 							    && Sheep1.isPlaying == false && Sheep2.isPlaying == false 
 							    && Sheep3.isPlaying == false && Sheep4.isPlaying == false) {
 								Sheep3.Play();
 							}
-							if (RandomSheepSound >= 1 && RandomSheepSound <= 2 
+							if (RandomSheepSound >= 3 && RandomSheepSound <= 4 
 							    && Sheep1.isPlaying == false && Sheep2.isPlaying == false 
 							    && Sheep3.isPlaying == false && Sheep4.isPlaying == false) {
 								Sheep4.Play();

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using UnityEngine;
@@ -122,6 +123,21 @@ public class JobTests
 	{
 		Tap("SA_Animals_Goat_White");
 		Assert.StartsWith("Goat", Assert.Single(farm.Playing()));
+	}
+
+	[Theory]
+	[InlineData("SA_Animal_Pig", "Pig")]
+	[InlineData("SA_Animals_Duck_White", "Duck")]
+	[InlineData("SA_Animals_Sheep_White", "Sheep")]
+	public void RepeatedTapsReachAllFourCalls(string animal, string species)
+	{
+		HashSet<string> heard = new HashSet<string>();
+		for (int i = 0; i < 100; i++) {
+			Tap(animal);
+			heard.UnionWith(farm.Playing());
+			farm.Run("wait 60");
+		}
+		Assert.Equal(new[] { species + "1", species + "2", species + "3", species + "4" }, heard.OrderBy(name => name));
 	}
 
 	[Fact]

@@ -107,7 +107,7 @@ public class Farm
 			string.Join(" ", Playing()), Steering.Land1.transform.position.x, Steering.Land2.transform.position.x);
 	}
 
-	public bool Left()
+	public bool LoadedAnotherScene()
 	{
 		return SceneManager.GetActiveScene().name != SceneName;
 	}
@@ -145,7 +145,7 @@ public class Farm
 		if (words[0] == "hold" && (words.Length == 2 || words.Length == 3 && int.TryParse(words[2], out frames)) && frames > 0
 		    && Array.IndexOf(Buttons, words[1]) >= 0) {
 			Frame(words[1], new Touch { phase = TouchPhase.Began, position = Finger });
-			for (int i = 1; i < frames && !Left(); i++) {
+			for (int i = 1; i < frames && !LoadedAnotherScene(); i++) {
 				Frame(null, new Touch { phase = TouchPhase.Stationary, position = Finger });
 			}
 			held = words[1];
@@ -185,7 +185,7 @@ public class Farm
 		while ((line = Console.ReadLine()) != null) {
 			if (!farm.Run(line)) {
 				Console.WriteLine(Usage);
-			} else if (farm.Left()) {
+			} else if (farm.LoadedAnotherScene()) {
 				Console.WriteLine("Scene loaded: " + SceneManager.GetActiveScene().name);
 				return;
 			} else {

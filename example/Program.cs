@@ -128,6 +128,10 @@ public class Farm
 		}
 		Input.touches.AddRange(touches);
 		Steering.SendMessage("Update");
+		// A scene change destroys this scene's objects at the end of the frame.
+		if (LoadedAnotherScene()) {
+			Steering.SendMessage("OnDestroy");
+		}
 		Time.time += Time.deltaTime;
 		Input.touches.Clear();
 		Input.keysHeld.Clear();

@@ -198,6 +198,14 @@ public class TraktorSteering : MonoBehaviour
 	}
 
 	/// <summary>
+	/// Frees this load's interstitial when the scene is left, so ads don't pile up over reloads.
+	/// </summary>
+	void OnDestroy ()
+	{
+		interstitial2.Destroy ();
+	}
+
+	/// <summary>
 	/// Reads the screen aspect ratio once and moves the sun, home and flower buttons vertically to
 	/// suit it. Only the local y of each button changes; x and z are kept.
 	/// </summary>

@@ -1,5 +1,5 @@
 // Stand-in for the Google Mobile Ads plug-in, not the plug-in itself: nothing leaves the machine. An ad
-// loads at once, and showing it writes one line to standard output naming the ad unit.
+// loads at once, and showing or destroying it writes one line to standard output naming the ad unit.
 using System;
 
 namespace GoogleMobileAds.Api
@@ -48,6 +48,12 @@ namespace GoogleMobileAds.Api
 		public void Show()
 		{
 			Console.WriteLine("Interstitial ad shown: " + adUnitId);
+		}
+
+		public void Destroy()
+		{
+			loaded = false;
+			Console.WriteLine("Interstitial ad destroyed: " + adUnitId);
 		}
 	}
 }

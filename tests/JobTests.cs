@@ -48,7 +48,7 @@ public class JobTests
 		} finally {
 			Console.SetOut(console);
 		}
-		Assert.Contains("Interstitial ad shown: YOUR_INTERSTITIAL_AD_UNIT_ID", output.ToString());
+		Assert.EndsWith("Interstitial ad shown: YOUR_INTERSTITIAL_AD_UNIT_ID" + Environment.NewLine + "Interstitial ad destroyed: YOUR_INTERSTITIAL_AD_UNIT_ID" + Environment.NewLine, output.ToString());
 		Assert.Equal("StartScene", SceneManager.GetActiveScene().name);
 	}
 

@@ -20,8 +20,8 @@ public class TraktorSteering : MonoBehaviour
 	public TouchControlsKit.TCKButton ButtonSun;
 	public TouchControlsKit.TCKButton ButtonFlower;
 	public Camera cam;
-	private InterstitialAd interstitial2;
-	private AdRequest request2;
+	private InterstitialAd interstitial;
+	private AdRequest request;
 
 	public GameObject TractorStanding1;
 	public GameObject TractorStanding1_1;
@@ -185,16 +185,16 @@ public class TraktorSteering : MonoBehaviour
 	/// </summary>
 	void RequestInterstitial()
 	{	
-		string adUnitId2 = "YOUR_INTERSTITIAL_AD_UNIT_ID";
-		interstitial2 = new InterstitialAd(adUnitId2);
+		string adUnitId = "YOUR_INTERSTITIAL_AD_UNIT_ID";
+		interstitial = new InterstitialAd(adUnitId);
 
 		// The request is tagged for child-directed treatment, and the listed device IDs are
 		// registered as test devices for that request.
-		request2 = new AdRequest.Builder().TagForChildDirectedTreatment(true)
-            .AddTestDevice("TEST_DEVICE_ID_1").AddTestDevice("TEST_DEVICE_ID_2").AddTestDevice("TEST_DEVICE_ID_3").AddTestDevice("TEST_DEVICE_ID_4").Build();;
+		request = new AdRequest.Builder().TagForChildDirectedTreatment(true)
+            .AddTestDevice("TEST_DEVICE_ID_1").AddTestDevice("TEST_DEVICE_ID_2").AddTestDevice("TEST_DEVICE_ID_3").AddTestDevice("TEST_DEVICE_ID_4").Build();
 		// Loading is asynchronous; IsLoaded stays false until it completes, so an early exit to
 		// the start screen shows no ad.
-		interstitial2.LoadAd(request2);
+		interstitial.LoadAd(request);
 	}
 
 	/// <summary>
@@ -202,7 +202,7 @@ public class TraktorSteering : MonoBehaviour
 	/// </summary>
 	void OnDestroy ()
 	{
-		interstitial2.Destroy ();
+		interstitial.Destroy ();
 	}
 
 	/// <summary>
@@ -277,8 +277,8 @@ public class TraktorSteering : MonoBehaviour
 		if (TouchControlsKit.TCKInput.GetButton("Button3")) {
 			// The ad is shown only if it has already loaded, and the scene change is requested
 			// right after Show in either case.
-			if (interstitial2.IsLoaded()) {
-				interstitial2.Show();
+			if (interstitial.IsLoaded()) {
+				interstitial.Show();
 			}
 			SceneManager.LoadScene ("StartScene");
 		}
@@ -287,8 +287,8 @@ public class TraktorSteering : MonoBehaviour
 		// button.
 		if (Input.GetKey(KeyCode.Escape))
 		{
-			if (interstitial2.IsLoaded()) {
-				interstitial2.Show();
+			if (interstitial.IsLoaded()) {
+				interstitial.Show();
 			}
 			SceneManager.LoadScene ("StartScene");
 		}

@@ -219,28 +219,27 @@ public class TraktorSteering : MonoBehaviour
 
 		RequestInterstitial ();
 
-		// Wider screens, 1.61 and above, get the lower set of heights. The locals are named xPos,
-		// yPos and zPos, but all three are y values, one per button.
+		// Wider screens, 1.61 and above, get the lower set of heights.
 		if (ScreenDev >= 1.61f) {
-			float xPos = 157.7f;
-			float yPos = 187.5f;
-			float zPos = -170.9f;
+			float sunY = 157.7f;
+			float homeY = 187.5f;
+			float flowerY = -170.9f;
 			
-			ButtonSun.transform.localPosition = new Vector3 (ButtonSun.transform.localPosition.x, xPos, ButtonSun.transform.localPosition.z);
-			ButtonHome.transform.localPosition = new Vector3 (ButtonHome.transform.localPosition.x, yPos, ButtonHome.transform.localPosition.z);
-			ButtonFlower.transform.localPosition = new Vector3 (ButtonFlower.transform.localPosition.x, zPos, ButtonFlower.transform.localPosition.z);
+			ButtonSun.transform.localPosition = new Vector3 (ButtonSun.transform.localPosition.x, sunY, ButtonSun.transform.localPosition.z);
+			ButtonHome.transform.localPosition = new Vector3 (ButtonHome.transform.localPosition.x, homeY, ButtonHome.transform.localPosition.z);
+			ButtonFlower.transform.localPosition = new Vector3 (ButtonFlower.transform.localPosition.x, flowerY, ButtonFlower.transform.localPosition.z);
 		}
 
 		// Narrower screens, 1.61 and below, get the higher set of heights. At exactly 1.61 both
 		// branches run and this one, running last, decides.
 		if (ScreenDev <= 1.61f) {
-			float xPos = 180f;
-			float yPos = 211f;
-			float zPos = -196.07f;
+			float sunY = 180f;
+			float homeY = 211f;
+			float flowerY = -196.07f;
 			
-			ButtonSun.transform.localPosition = new Vector3 (ButtonSun.transform.localPosition.x, xPos, ButtonSun.transform.localPosition.z);
-			ButtonHome.transform.localPosition = new Vector3 (ButtonHome.transform.localPosition.x, yPos, ButtonHome.transform.localPosition.z);
-			ButtonFlower.transform.localPosition = new Vector3 (ButtonFlower.transform.localPosition.x, zPos, ButtonFlower.transform.localPosition.z);
+			ButtonSun.transform.localPosition = new Vector3 (ButtonSun.transform.localPosition.x, sunY, ButtonSun.transform.localPosition.z);
+			ButtonHome.transform.localPosition = new Vector3 (ButtonHome.transform.localPosition.x, homeY, ButtonHome.transform.localPosition.z);
+			ButtonFlower.transform.localPosition = new Vector3 (ButtonFlower.transform.localPosition.x, flowerY, ButtonFlower.transform.localPosition.z);
 		}
 	}
 	

@@ -1,6 +1,6 @@
 // Stand-in for the Unity engine, not the engine itself: the members that src/ calls, and the few that
 // the host's side (the start and the tests) needs to build a scene and feed input. Objects, space,
-// taps, input, time, sound and scenes work plainly, so that each job of the script computes its result.
+// taps, input, time, sound and scenes work plainly, so that every part of the script computes its result.
 using System;
 using System.Collections.Generic;
 using System.Reflection;

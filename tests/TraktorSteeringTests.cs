@@ -9,7 +9,7 @@ using Xunit;
 // The stand-ins keep input, time and the scene in static state, so the tests run one at a time.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-public class JobTests
+public class TraktorSteeringTests
 {
 	readonly Farm farm = new Farm(1920, 1080);
 
